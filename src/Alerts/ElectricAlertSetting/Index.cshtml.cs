@@ -1,0 +1,17 @@
+using Microsoft.AspNetCore.Authorization;
+using System;
+using System.Threading.Tasks;
+
+namespace Zalvotia.Lantavia.Electric.Web.Pages.Alerts.ElectricAlertSetting;
+
+/// <summary>
+/// The settings grid is loaded from the client side, so the handler does no work.
+/// </summary>
+[Authorize]
+public class IndexModel : ElectricPageModel
+{
+    public virtual async Task OnGetAsync()
+    {
+        await Task.CompletedTask;
+    }
+}

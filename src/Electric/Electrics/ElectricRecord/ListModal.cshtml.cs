@@ -1,0 +1,13 @@
+using Microsoft.AspNetCore.Mvc.RazorPages;
+
+namespace Zalvotia.Lantavia.Electric.Web.Pages.Electric.Electrics.ElectricRecord;
+
+public class ListModalModel : PageModel
+{
+    /// <summary>
+    /// The modal loads its rows from the client side.
+    /// </summary>
+    public void OnGet()
+    {
+    }
+}
