@@ -18,7 +18,7 @@ public class ElectricClientPageModel : ElectricPageModel
     public List<SelectListItem>? AlertSettingItems { get; set; }
     public List<SelectListItem>? FaceList { get; set; }
 
-    public async virtual Task InitAsync(Guid? id)
+    public async virtual Task InitAsync(Guid? id = null)
     {
         var alertSettingDtos = await LazyServiceProvider.LazyGetRequiredService<IElectricAlertSettingAppService>().GetAllListAsync();
 

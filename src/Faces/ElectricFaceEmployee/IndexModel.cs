@@ -1,8 +1,6 @@
 using Zalvotia.Lantavia.OrganizationUnit.Departments;
 using Zalvotia.Lantavia.OrganizationUnit.Employees;
 using Zalvotia.Lantavia.OrganizationUnit.Web.Pages.OrganizationUnit.Employees.Employee;
-using Zalvotia.Lantavia.OrganizationUnit.Web.Pages;
-using Zalvotia.Lantavia.OrganizationUnit.Web;
 using Microsoft.AspNetCore.Authorization;
 
 namespace Zalvotia.Lantavia.Electric.Web.Pages.Faces.ElectricFaceEmployee;

@@ -1,4 +1,3 @@
-using Zalvotia.Lantavia.Electric.Alerts.Constants;
 using Zalvotia.Lantavia.Electric.Web.Pages.Alerts.ElectricAlertRecord.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form;

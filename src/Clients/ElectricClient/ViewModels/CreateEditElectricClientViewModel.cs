@@ -1,7 +1,5 @@
 using Zalvotia.Lantavia.Electric.Web.Pages.Clients.ElectricClient.ViewModels;
-using Zalvotia.Lantavia.Face.Web.Shared.EasySelectors;
 using Zalvotia.Lantavia.MessageCenter.Web.EasySelectors;
-using Zalvotia.Lantavia.MessageNumber.Web.Shared.EasySelectors;
 using System;
 using Volo.Abp.AspNetCore.Mvc.UI.Bootstrap.TagHelpers.Form;
 using Microsoft.AspNetCore.Mvc;
@@ -18,7 +16,7 @@ public class CreateEditElectricClientViewModel
     [Display(Name = "ElectricClientDeviceNo")]
     public string DeviceNo { get; set; }
 
-    [SelectItems(nameof(FaceList))]
+    [SelectItems(nameof(ElectricClientPageModel.FaceList))]
     [Display(Name = "ElectricClientFaceId")]
     public Guid? FaceId { get; set; }
 
@@ -30,7 +28,7 @@ public class CreateEditElectricClientViewModel
     /// Guid.Empty.
     /// </summary>
     [Required]
-    [SelectItems(nameof(AlertSettingItems))]
+    [SelectItems(nameof(ElectricClientPageModel.AlertSettingItems))]
     [Display(Name = "ElectricClientAlertId")]
     public Guid? AlertId { get; set; }
 

@@ -2,7 +2,6 @@ using Zalvotia.Lantavia.Electric.Faces;
 using Zalvotia.Lantavia.Electric.Faces.Dtos;
 using Zalvotia.Lantavia.OrganizationUnit.Departments;
 using Zalvotia.Lantavia.OrganizationUnit.Employees;
-using Zalvotia.Lantavia.OrganizationUnit.Web.Pages;
 using Zalvotia.Lantavia.OrganizationUnit.Web.Pages.OrganizationUnit.Employees.Employee;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

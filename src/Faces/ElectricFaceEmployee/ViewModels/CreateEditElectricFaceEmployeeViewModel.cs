@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Zalvotia.Lantavia.Electric.Faces.Dtos;
 using Volo.Abp.Application.Dtos;
-using Volo.Abp.ObjectExtending;
 
 namespace Zalvotia.Lantavia.Electric.Web.Pages.Faces.ElectricFaceEmployee.ViewModels;
 
