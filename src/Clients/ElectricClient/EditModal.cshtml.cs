@@ -35,8 +35,7 @@ public class EditModalModel : ElectricClientPageModel
         // before the current values are loaded.
         await InitAsync(Id);
 		var dto = await _service.GetAsync(Id);
-		var x = dto;
-        ViewModel = ObjectMapper.Map<ElectricClientDto, CreateEditElectricClientViewModel>(x);
+        ViewModel = ObjectMapper.Map<ElectricClientDto, CreateEditElectricClientViewModel>(dto);
     }
 
     /// <summary>

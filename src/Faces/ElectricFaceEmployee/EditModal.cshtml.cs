@@ -36,8 +36,7 @@ public class EditModalModel : ElectricPageModel
     public virtual async Task OnGetAsync()
     {
         var elecFaceEmployeeDto = await _service.GetAsync(Id);
-        var x = elecFaceEmployeeDto;
-        ViewModel = ObjectMapper.Map<ElectricFaceEmployeeDto, CreateEditElectricFaceEmployeeViewModel>(x);
+        ViewModel = ObjectMapper.Map<ElectricFaceEmployeeDto, CreateEditElectricFaceEmployeeViewModel>(elecFaceEmployeeDto);
     }
 
     public virtual IActionResult OnPost()
