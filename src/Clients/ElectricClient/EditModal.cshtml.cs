@@ -44,9 +44,9 @@ public class EditModalModel : ElectricClientPageModel
     /// </summary>
     public virtual async Task<IActionResult> OnPostAsync()
     {
-        var createInput = ObjectMapper.Map<CreateEditElectricClientViewModel, CreateUpdateElectricClientDto>(ViewModel);
+        var updateInput = ObjectMapper.Map<CreateEditElectricClientViewModel, CreateUpdateElectricClientDto>(ViewModel);
 
-        await _service.UpdateAsync(Id, createInput);
+        await _service.UpdateAsync(Id, updateInput);
         return NoContent();
     }
 }
